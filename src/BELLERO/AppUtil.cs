@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Forms;
+
+namespace BELLERO
+{
+    internal static class AppUtil
+    {
+        public static void SetSafeCurrentDirectory()
+        {
+            // Moves the current directory to the system folder, so relative paths stop resolving
+            // against the launch folder.
+            Environment.CurrentDirectory = Environment.SystemDirectory;
+        }
+    }
+}
