@@ -84,4 +84,124 @@ namespace BELLERO
 		public int lParam;
 		public int iImage;
 	}
+
+	// Windows SDK values: only the members this code uses.
+
+	[Flags]
+	public enum SFGAO : uint
+	{
+	}
+
+	[Flags]
+	public enum SHGDN : uint
+	{
+		NORMAL = 0x0000,
+		INFOLDER = 0x0001,
+		FOREDITING = 0x1000,
+	}
+
+	[Flags]
+	public enum SHCONTF : uint
+	{
+		FOLDERS = 0x0020,
+		NONFOLDERS = 0x0040,
+		INCLUDEHIDDEN = 0x0080,
+	}
+
+	[Flags]
+	public enum SHGFI : uint
+	{
+		SMALLICON = 0x0001,
+		OPENICON = 0x0002,
+		PIDL = 0x0008,
+		USEFILEATTRIBUTES = 0x0010,
+		SYSICONINDEX = 0x4000,
+	}
+
+	[Flags]
+	public enum SLR : uint
+	{
+		NO_UI = 0x0001,
+	}
+
+	[Flags]
+	public enum SLGP : uint
+	{
+		UNCPRIORITY = 0x0002,
+	}
+
+	public enum STRRET_TYPE : uint
+	{
+		WSTR = 0,
+	}
+
+	public enum SW : int
+	{
+	}
+
+	/// <summary>
+	/// No CharSet, so the strings are ANSI, as the SHGetFileInfo import that takes this struct.
+	/// </summary>
+	[StructLayout( LayoutKind.Sequential )]
+	public struct SHFILEINFO
+	{
+		public IntPtr hIcon;
+		public int iIcon;
+		public uint dwAttributes;
+		[MarshalAs( UnmanagedType.ByValTStr, SizeConst = 260 )]
+		public string szDisplayName;
+		[MarshalAs( UnmanagedType.ByValTStr, SizeConst = 80 )]
+		public string szTypeName;
+	}
+
+	[StructLayout( LayoutKind.Sequential, CharSet = CharSet.Unicode )]
+	public struct SHFILEOPSTRUCT
+	{
+		public IntPtr hwnd;
+		public FO wFunc;
+		public string pFrom;
+		public string pTo;
+		public ushort fFlags;
+		public bool fAnyOperationsAborted;
+		public IntPtr hNameMappings;
+		public string lpszProgressTitle;
+	}
+
+	[StructLayout( LayoutKind.Sequential, CharSet = CharSet.Unicode )]
+	public struct WIN32_FIND_DATAW
+	{
+		public FILE_ATTRIBUTE dwFileAttributes;
+		public System.Runtime.InteropServices.ComTypes.FILETIME ftCreationTime;
+		public System.Runtime.InteropServices.ComTypes.FILETIME ftLastAccessTime;
+		public System.Runtime.InteropServices.ComTypes.FILETIME ftLastWriteTime;
+		public uint nFileSizeHigh;
+		public uint nFileSizeLow;
+		public uint dwReserved0;
+		public uint dwReserved1;
+		[MarshalAs( UnmanagedType.ByValTStr, SizeConst = 260 )]
+		public string cFileName;
+		[MarshalAs( UnmanagedType.ByValTStr, SizeConst = 14 )]
+		public string cAlternateFileName;
+	}
+
+	public static class ShellGUIDs
+	{
+		public static readonly Guid IID_IShellFolder = new Guid( "000214E6-0000-0000-C000-000000000046" );
+		public static readonly Guid IID_IDropTarget = new Guid( "00000122-0000-0000-C000-000000000046" );
+		public static readonly Guid IID_IDataObject = new Guid( "0000010E-0000-0000-C000-000000000046" );
+	}
+
+	public static class ApiUtil
+	{
+		public static IntPtr GetInstanceHandle()
+		{
+			return Marshal.GetHINSTANCE( typeof(ApiUtil).Module );
+		}
+	}
+
+	public static class WinApi
+	{
+		[DllImport( "user32.dll" )]
+		public static extern bool DestroyIcon( IntPtr hIcon );
+	}
 }

@@ -55,6 +55,31 @@ namespace BELLERO
 
 
 	/// <summary>
+	/// Only Next is declared; it is the first method of the vtable, so the order still holds.
+	/// </summary>
+	[Guid("000214F2-0000-0000-C000-000000000046")]
+	[InterfaceType( ComInterfaceType.InterfaceIsIUnknown )]
+	[ComImport]
+	public interface IEnumIDList
+	{
+		[PreserveSig]
+		int Next( uint celt, IntPtr rgelt, out int pceltFetched );
+	};
+
+	/// <summary>
+	/// The shell link members that ShellLink calls, in the order of the native IShellLinkW.
+	/// </summary>
+	public interface IShellLink
+	{
+		void GetPath( [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder pszFile, int cchMaxPath, ref WIN32_FIND_DATAW pfd, SLGP fFlags );
+		void GetIDList( out IntPtr ppidl );
+		void SetIDList( IntPtr pidl );
+		void GetDescription( [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder pszName, int cchMaxName );
+		void Resolve( IntPtr hwnd, SLR fFlags );
+		void SetPath( [MarshalAs(UnmanagedType.LPWStr)] string pszFile );
+	};
+
+	/// <summary>
 	/// Disposable because implementations hold COM shortcut objects that need releasing.
 	/// </summary>
 	public interface IShortcutFile : IDisposable

@@ -6,6 +6,14 @@ using forms = System.Windows.Forms;
 
 namespace BELLERO
 {
+	/// <summary>アプリケーションタスク</summary>
+	public interface ITask
+	{
+		void Terminate();
+		void Exec();
+		bool IsCompleted { get; }
+	}
+
 	/// <summary>アプリケーションタスク基本実装</summary>
 	public class Task : ITask
 	{
