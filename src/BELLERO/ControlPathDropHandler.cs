@@ -1,0 +1,38 @@
+using System.IO;
+using System.Windows.Forms;
+
+namespace BELLERO
+{
+	/// <summary>コントロールにファイルのパスをドロップする</summary>
+	public class ControlPathDropHandler
+	{
+		protected Control control;
+		protected bool folder;
+
+		/// <summary>コンストラクタ</summary>
+		/// [in] folder: フォルダを受ける（ファイルならそのフォルダにする）
+		public ControlPathDropHandler(Control control, bool folder)
+		{
+			this.control = control;
+			this.folder = folder;
+			control.AllowDrop = true;
+			control.DragEnter += DragEnter;
+			control.DragDrop += DragDrop;
+		}
+
+		void DragEnter(object sender, DragEventArgs e)
+		{
+			e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop)
+				? DragDropEffects.Copy : DragDropEffects.None;
+		}
+
+		void DragDrop(object sender, DragEventArgs e)
+		{
+			var paths = e.Data.GetData(DataFormats.FileDrop) as string[];
+			if (paths == null || paths.Length == 0) return;
+			var path = paths[0];
+			if (folder && File.Exists(path)) path = Path.GetDirectoryName(path);
+			control.Text = path;
+		}
+	}
+}
