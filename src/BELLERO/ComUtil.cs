@@ -7,9 +7,10 @@ namespace BELLERO
 		/// <summary>解放</summary>
 		public static void Release<T>(ref T p) where T : class
 		{
-			// Null is ignored, and the reference is cleared so a second Release does nothing.
+			// Null is ignored, only COM objects are released, and the reference is cleared so a
+			// second Release does nothing.
 			if (p == null) return;
-			Marshal.ReleaseComObject(p);
+			if (Marshal.IsComObject(p)) Marshal.ReleaseComObject(p);
 			p = null;
 		}
 	}
