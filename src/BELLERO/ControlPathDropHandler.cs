@@ -28,9 +28,7 @@ namespace BELLERO
 
 		void DragDrop(object sender, DragEventArgs e)
 		{
-			var paths = e.Data.GetData(DataFormats.FileDrop) as string[];
-			if (paths == null || paths.Length == 0) return;
-			var path = paths[0];
+			var path = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
 			if (folder && File.Exists(path)) path = Path.GetDirectoryName(path);
 			control.Text = path;
 		}

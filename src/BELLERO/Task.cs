@@ -9,9 +9,6 @@ namespace BELLERO
 	/// <summary>アプリケーションタスク</summary>
 	public interface ITask
 	{
-		void Terminate();
-		void Exec();
-		bool IsCompleted { get; }
 	}
 
 	/// <summary>アプリケーションタスク基本実装</summary>

@@ -19,8 +19,8 @@ namespace LeeyesShelfConverter
 		public void LoadSettings(Form form)
 		{
 			var store = Properties.Settings.Default;
-			ShelfPath = store.ShelfPath ?? "";
-			SaveFolder = store.SaveFolder ?? "";
+			ShelfPath = store.ShelfPath;
+			SaveFolder = store.SaveFolder;
 			// Nothing stored yet leaves the window where the system puts it.
 			if (store.Location != Point.Empty)
 			{
