@@ -5,10 +5,10 @@ namespace BELLERO
 {
 	#region CallbackProcs
 	/// <summary>
-	/// The int lParam and lpData fields are 32 bits wide, so pointer values passed through them are
-	/// truncated in a 64-bit process.
+	/// lParam and lpData are pointer-sized, so pointer values passed through them stay whole in a
+	/// 64-bit process.
 	/// </summary>
-	public delegate int BrowseCallbackProc( IntPtr hwnd, UInt32 uMsg, int lParam, int lpData );
+	public delegate int BrowseCallbackProc( IntPtr hwnd, UInt32 uMsg, IntPtr lParam, IntPtr lpData );
 	#endregion
 
 	public enum AC : byte
@@ -71,17 +71,17 @@ namespace BELLERO
 		public IntPtr hwndOwner;
 		public IntPtr pidlRoot;
 		/// <summary>
-		/// LPStr marshals ANSI strings, so this struct suits only the ANSI folder-browse entry
-		/// point.
+		/// LPWStr marshals Unicode strings, as the Unicode folder-browse import in ShellApi reads
+		/// them.
 		/// </summary>
-		[MarshalAs(UnmanagedType.LPStr)]
+		[MarshalAs(UnmanagedType.LPWStr)]
 		public string pszDisplayName;
-		[MarshalAs(UnmanagedType.LPStr)]
+		[MarshalAs(UnmanagedType.LPWStr)]
 		public string lpszTitle;
 		public uint ulFlags;
 		[MarshalAs(UnmanagedType.FunctionPtr)]
 		public BrowseCallbackProc lpfn;
-		public int lParam;
+		public IntPtr lParam;
 		public int iImage;
 	}
 

@@ -103,10 +103,10 @@ namespace BELLERO
         public void CheckName()
         {
             char[] ng = { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
-            // Only Name is checked; the extension is not.
-            if (-1 != Name.IndexOfAny(ng))
+            // The whole name is checked, extension included.
+            if (-1 != ToString().IndexOfAny(ng))
             {
-                throw new ArgumentException(string.Format(Properties.Resources.StringErrInvalidCharFname, _name));
+                throw new ArgumentException(string.Format(Properties.Resources.StringErrInvalidCharFname, ToString()));
             }
         }
 

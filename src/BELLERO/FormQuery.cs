@@ -146,6 +146,7 @@ namespace BELLERO
 			Graphics g = textBox.CreateGraphics();
 			Size measured = DrawingUtil.Ceiling(g.MeasureString(
 				textBox.Text, textBox.Font, textBox.Width));
+			g.Dispose();
 			int adjust = 0;
 			if (measured.Height < pictureBox.Height)
 			{
@@ -181,8 +182,8 @@ namespace BELLERO
 		/// <summary>はいいいえ</summary>
 		public static DialogResult QueryYesNoS(IWin32Window owner, string text)
 		{
-			FormQuery dialog = new FormQuery();
-			return dialog.QueryYesNo(owner, text);
+			using (FormQuery dialog = new FormQuery())
+				return dialog.QueryYesNo(owner, text);
 		}
 		/// <summary>はい</summary>
 		public DialogResult QueryOK(IWin32Window owner, string text)

@@ -26,9 +26,10 @@ namespace BELLERO
     {
         public const int MAX_PATH = 260;
         /// <summary>
-        /// A STRRET is a 4-byte type tag plus a MAX_PATH-sized area: 4 + 260 = 264 bytes.
+        /// A STRRET is a 4-byte type tag plus a MAX_PATH-sized union: 4 + 260 = 264 bytes in a
+        /// 32-bit process; in a 64-bit one the union is pointer-aligned: 8 + 264 = 272 bytes.
         /// </summary>
-        public const int STRRET_SIZE = 264;
+        public const int STRRET_SIZE = 272;
 
         [DllImport("shell32.dll", CharSet=CharSet.Unicode)]
         public static extern int SHGetFolderLocation(
@@ -90,7 +91,7 @@ namespace BELLERO
 
         [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
         public static extern IntPtr ExtractAssociatedIcon(
-            IntPtr hInst, string lpIconPath, out ushort lpiIcon);
+            IntPtr hInst, StringBuilder lpIconPath, out ushort lpiIcon);
 
         /// <summary>
         /// Only the type tag is written; the rest of the block is left as allocated. The caller
@@ -106,7 +107,7 @@ namespace BELLERO
         public static string StrRetToString(IntPtr pstr, IntPtr pidl)
         {
             StringBuilder sb = new StringBuilder(STRRET_SIZE);
-            // The buffer holds 264 characters, enough for a MAX_PATH name. Any failing HRESULT is
+            // The buffer holds 272 characters, enough for a MAX_PATH name. Any failing HRESULT is
             // turned into an exception.
             int hr = StrRetToBuf(pstr, pidl, sb, (uint)sb.Capacity);
             if (hr != 0)
@@ -139,7 +140,8 @@ namespace BELLERO
             ushort lpiIcon;
             // A zero handle from a failed extraction makes Icon.FromHandle throw, and no icon is
             // returned.
-            IntPtr hIcon = ExtractAssociatedIcon(hInst, path, out lpiIcon);
+            // The shell may write the icon's program path back, so it gets a MAX_PATH buffer.
+            IntPtr hIcon = ExtractAssociatedIcon(hInst, new StringBuilder(path, MAX_PATH), out lpiIcon);
             try {
                 Icon icon = Icon.FromHandle(hIcon);
                 // Clones the icon so the returned Icon owns its own handle and the native one can

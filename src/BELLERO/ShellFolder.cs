@@ -267,6 +267,8 @@ namespace BELLERO
 			// アダプタを作る
 			IDropTarget dt = (IDropTarget)
 				Marshal.GetTypedObjectForIUnknown(ptr, typeof(IDropTarget));
+			// The wrapper holds its own reference; the one GetUIObjectOf handed over is released.
+			Marshal.Release(ptr);
 			if (dt == null) return null;
 			return new DropTarget(dt);
 		}
@@ -284,6 +286,7 @@ namespace BELLERO
 			 (System.Runtime.InteropServices.ComTypes.IDataObject)
 				Marshal.GetTypedObjectForIUnknown(ptr,
 					typeof(System.Runtime.InteropServices.ComTypes.IDataObject));
+			Marshal.Release(ptr);
 			if (dataObject == null) return null;
 			return new DataObject(dataObject);
 		}
@@ -300,6 +303,7 @@ namespace BELLERO
 			 (System.Runtime.InteropServices.ComTypes.IDataObject)
 				Marshal.GetTypedObjectForIUnknown(ptr,
 					typeof(System.Runtime.InteropServices.ComTypes.IDataObject));
+			Marshal.Release(ptr);
 			if (dataObject == null) return null;
 			return new DataObject(dataObject);
 		}

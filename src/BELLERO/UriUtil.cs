@@ -55,7 +55,7 @@ namespace BELLERO
                 return UriFromPathEx(path);
             }
 
-            var uri = new Uri(path.Substring(0, n));
+            var uri = UriFromPathEx(path.Substring(0, n));
 
             return new Uri(uri.AbsoluteUri + path.Substring(n));
         }
